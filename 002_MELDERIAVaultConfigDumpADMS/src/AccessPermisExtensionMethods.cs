@@ -1,0 +1,38 @@
+using System;
+using Autodesk.Connectivity.WebServices;
+using MELDERIA.Vault.Config.Dump.Common.DTO;
+
+namespace MELDERIA.Vault.Config.Dump.ADMS
+{
+    public static class AccessPermisExtensionMethods
+    {
+        public static PermissionOperation GetOperation(this AccessPermis ap)
+        {
+            if (ap == null)
+                throw new ArgumentNullException(nameof(ap));
+            // Ids outside 1 to 4 throw rather than map to a default, so a new server permission
+            // kind stops the whole conversion.
+            switch (ap.Id)
+            {
+                case 1:
+                    return PermissionOperation.AccessRead;
+                case 2:
+                    return PermissionOperation.AccessWrite;
+                case 3:
+                    return PermissionOperation.AccessCreate;
+                case 4:
+                    return PermissionOperation.AccessDelete;
+                default:
+                    throw new Exception($"{nameof(ap.Id)} with value of {ap.Id} is not supported");
+            }
+        }
+
+        public static Permission GetPermission(this AccessPermis ace)
+        {
+            if (ace == null)
+                throw new ArgumentNullException(nameof(ace));
+            // A false flag maps to Deny and a true flag to Allow.
+            return !ace.Val ? Permission.Deny : Permission.Allow;
+        }
+    }
+}

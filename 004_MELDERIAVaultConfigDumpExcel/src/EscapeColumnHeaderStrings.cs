@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using MELDERIA.Vault.Config.Dump.Common;
+
+namespace MELDERIA.Vault.Config.Dump.Excel;
+
+/// <summary>
+/// Counts per distinct header string how often it has been seen.
+/// </summary>
+internal class EscapeColumnHeaderStrings
+{
+	private readonly Dictionary<string, int> _dictionary = new ();
+
+    public void Reset() => _dictionary.Clear();
+
+    public string EscapeString(string value)
+    {
+	    // First sighting is stored with count 0 and returned unchanged.
+	    if(!_dictionary.TryGetValue(value, out int count))
+	    {
+		    _dictionary.Add(value, 0);
+		    return value;
+	    }
+
+	    count++;
+	    _dictionary[value] = count;
+	    return value + count;
+    }
+}
