@@ -1,0 +1,8 @@
+namespace MELDERIA.Vault.Config.Dump.Common.DTO
+{
+    public class CtntSrcPropDef
+    {
+        public long CtntSrcId { get; set; }
+        public string Moniker { get; set; }
+    }
+}

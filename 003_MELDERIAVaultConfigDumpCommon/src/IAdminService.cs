@@ -1,0 +1,12 @@
+namespace MELDERIA.Vault.Config.Dump.Common
+{
+    /// <summary>
+    /// Users, groups and roles of the server, in the server's own types.
+    /// </summary>
+    public interface IAdminService<TUserInfo, TGroupInfo, TRole>
+    {
+        TGroupInfo[] GetAllGroupInfos();
+        TUserInfo[] GetAllGetUserInfos();
+        TRole[] GetAllRoles();
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using MELDERIA.Vault.Config.Dump.Common.DTO;
+
+namespace MELDERIA.Vault.Config.Dump.Common
+{
+    public interface IGetCategoriesInUse
+    {
+        IEnumerable<ICategory> Request(EntityClassId entityClassId, IEnumerable<long> propdefIds);
+    }
+}

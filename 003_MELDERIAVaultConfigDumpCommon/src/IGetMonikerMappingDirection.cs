@@ -1,0 +1,7 @@
+namespace MELDERIA.Vault.Config.Dump.Common
+{
+    public interface IGetMonikerMappingDirection
+    {
+        MonikerMappingDirection[] Request(EntityClassId entityClassId, long propDefId, long contentSourceProviderId);
+    }
+}

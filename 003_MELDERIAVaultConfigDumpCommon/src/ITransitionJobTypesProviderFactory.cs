@@ -1,0 +1,7 @@
+namespace MELDERIA.Vault.Config.Dump.Common
+{
+    public interface ITransitionJobTypesProviderFactory
+    {
+        ITransitionJobTypesProvider CreateJobTypesProvider();
+    }
+}
