@@ -13,7 +13,7 @@ namespace MELDERIA.Vault.Config.Dump
 	{
 		private readonly IArea<T>[] _areas;
 
-		public AreasForSheetHandler(IArea<T>[] areas)
+		public AreasForSheetHandler(params IArea<T>[] areas)
 		{
 			_areas = areas;
 		}

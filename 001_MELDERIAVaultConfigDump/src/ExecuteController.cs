@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using MELDERIA.IoC;
 using MELDERIA.LinqExtensions;
 using MELDERIA.Vault.Config.Dump.Common;
@@ -18,9 +19,11 @@ namespace MELDERIA.Vault.Config.Dump
 
                 // Post-login modules register after login because they receive the connected ADMS.
                 containerExtension.Resolve<IEnumerable<IModule<IADMS>>>().ForEach(m => m.RegisterTypes(containerExtension, adms));
+                containerExtension.RegisterSheetFactories(adms);
 
                 var workbookFactory = containerExtension.Resolve<IWorkbookFactory>();
-                var outputFilename = containerExtension.Resolve<IGetOutputFilename>();
+                // A path given as the first argument is the output file.
+                var outputFilename = args.Count > 0 ? new GetOutputFilenameFixedPath(args.First()) : containerExtension.Resolve<IGetOutputFilename>();
 
                 containerExtension.Resolve<RunExportInTask>().RunAsTask(adms, workbookFactory, outputFilename, productName);
             }

@@ -76,12 +76,11 @@ namespace MELDERIA.Vault.Config.Dump
 				return Common.MappingDirection.None;
 			}
 			var directions = mappingDirections.ToArray();
-			var bidirectional = directions.Contains(Common.DTO.MappingDirection.Bidirectional);
-			var incoming = directions.Contains(Common.DTO.MappingDirection.Incoming);
+			var bidirectional = directions.Contains(Common.DTO.MappingDirection.Write);
+			var incoming = directions.Contains(Common.DTO.MappingDirection.Read);
 
-			// The direction is mapped, not copied: Bidirectional alone becomes Outgoing, Incoming
-			// alone stays Incoming, both together give Bidirectional, and anything else gives
-			// None.
+			// The direction is mapped, not copied: Write alone becomes Outgoing, Read alone
+			// becomes Incoming, both together give Bidirectional, and anything else gives None.
 			if (bidirectional && !incoming)
 			{
 				return Common.MappingDirection.Outgoing;

@@ -15,8 +15,8 @@ namespace MELDERIA.Vault.Config.Dump
             IAreaRowColumnProvider<DTO.LfCycDefStateInfo> rowColumnProvider
         ) : base(
             sheet: sheet,
-            titleMergedLabel: "Vault LifeCycle States",
-            tableHeaderLabel: "States ordered by state id",
+            description: "Vault LifeCycle States",
+            header: "States ordered by state id",
             rowDataProvider: rowDataProvider,
             rowColumnProvider: rowColumnProvider
         )
@@ -63,7 +63,7 @@ namespace MELDERIA.Vault.Config.Dump
             var sheet = new LifeCycleStatesSheet(
                 workbook.AddWorkSheet(
                     sheetName: "LifeCycleDefinitionStates",
-                    sheetSetup: SheetSetup
+                    excelSheetSetup: SheetSetup
                 ),
                 rowDataProvider: RowDataProvider,
                 rowColumnProvider: RowColumnProvider

@@ -159,8 +159,8 @@ namespace MELDERIA.Vault.Config.Dump
             IAreaRowColumnProvider<DTO.LfCycDefTransitionsInfo> rowColumnProvider
         ) : base(
             sheet: sheet,
-            titleMergedLabel: "Vault LifeCycle Transitions",
-            tableHeaderLabel: "Transition ids ordered by transition id",
+            description: "Vault LifeCycle Transitions",
+            header: "Transition ids ordered by transition id",
             rowDataProvider: rowDataProvider,
             rowColumnProvider: rowColumnProvider
         )
@@ -202,7 +202,7 @@ namespace MELDERIA.Vault.Config.Dump
             var sheet = new LifeCycleTransitionsSheet(
                 workbook.AddWorkSheet(
                     sheetName: "LifeCycleDefinitionTransitions",
-                    sheetSetup: SheetSetup
+                    excelSheetSetup: SheetSetup
                 ),
                 rowDataProvider: RowDataProvider,
                 rowColumnProvider: RowColumnProvider

@@ -15,13 +15,13 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
             switch (ap.Id)
             {
                 case 1:
-                    return PermissionOperation.AccessRead;
+                    return PermissionOperation.Read;
                 case 2:
-                    return PermissionOperation.AccessWrite;
+                    return PermissionOperation.Write;
                 case 3:
-                    return PermissionOperation.AccessCreate;
+                    return PermissionOperation.Delete;
                 case 4:
-                    return PermissionOperation.AccessDelete;
+                    return PermissionOperation.Download;
                 default:
                     throw new Exception($"{nameof(ap.Id)} with value of {ap.Id} is not supported");
             }

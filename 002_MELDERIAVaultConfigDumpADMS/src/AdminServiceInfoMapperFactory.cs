@@ -25,9 +25,9 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
                 cfg.CreateMap<WS.User, DTO.User>()
                     .ForMember(t => t.IsActive, s => s.MapFrom(p => p.IsAct))
                     .ForMember(d => d.FirstName, s =>
-                        s.ResolveUsing(VaultProfileInfoValueResolver, f => nameof(f.FirstName)))
+                        s.MapFrom(VaultProfileInfoValueResolver, f => nameof(f.FirstName)))
                     .ForMember(t => t.LastName, s =>
-                        s.ResolveUsing(VaultProfileInfoValueResolver, f => nameof(f.LastName)));
+                        s.MapFrom(VaultProfileInfoValueResolver, f => nameof(f.LastName)));
 
                 // Group
                 cfg.CreateMap<WS.GroupInfo, DTO.GroupInfo>();

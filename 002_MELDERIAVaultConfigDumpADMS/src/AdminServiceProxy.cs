@@ -9,7 +9,7 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
     /// Forwards admin service calls through InvokeServiceMethod, passing the method name along with
     /// each call.
     /// </summary>
-    public class AdminServiceProxy : ServiceProxyBase<AdminService>,IAdminServiceProxy
+    public class AdminServiceProxy : ServiceProxyBase<Autodesk.Connectivity.WebServices.AdminService>,IAdminServiceProxy
     {
         public AdminServiceProxy(Func<Connection> connectionFunc) : base(connectionFunc)
         {
@@ -23,7 +23,7 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
         /// The service is taken from the connection handed in, not cached, so each call uses that
         /// connection's current manager.
         /// </summary>
-        protected override AdminService GetService(Connection connection)
+        protected override Autodesk.Connectivity.WebServices.AdminService GetService(Connection connection)
         {
             return connection.WebServiceManager.AdminService;
         }

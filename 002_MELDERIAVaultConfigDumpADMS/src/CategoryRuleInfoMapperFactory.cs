@@ -32,6 +32,7 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
                     .ForMember(d => d.DefaultRuleSet, s => s.MapFrom(a => GetDefaultRuleSet(a)));
                 cfg.CreateMap<CatRuleSet, Common.DTO.CatRuleSet>()
                     .ForMember(d => d.Cat, s => s.MapFrom(a => GetCategory(a)));
+                cfg.CreateMap<RuleSet, Common.DTO.RuleSet>();
                 // Only the property definition id is carried by the source, so the full definition
                 // is looked up by id.
                 cfg.CreateMap<PropDefCond, Common.DTO.PropDefCond>()

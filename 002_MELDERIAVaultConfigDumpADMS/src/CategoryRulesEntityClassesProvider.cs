@@ -24,7 +24,7 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
 
         public IReadOnlyCollection<EntityClassId> GetSupportedEntityClasses()
         {
-            return GetEntityClasses().ToArray();
+            return GetEntityClasses().Distinct().ToArray();
         }
 
         private IEnumerable<EntityClassId> GetEntityClasses()

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Connectivity.WebServices;
-using Autodesk.DataManagement.Client.Framework.Vault.Currency.Properties;
 using AutoMapper;
 using MELDERIA.Vault.Config.Dump.Common;
 

@@ -1,5 +1,4 @@
 using System.Linq;
-using MELDERIA.Vault.Config.Dump.ADMS.DTO;
 using MELDERIA.Vault.Config.Dump.Common;
 using IGetCategoriesInUse = MELDERIA.Vault.Config.Dump.Common.IGetCategoriesInUse;
 
@@ -10,7 +9,6 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
     using Autodesk.Connectivity.WebServices;
 
     using Common.DTO;
-    using DTO;
 
     /// <summary>
     /// Returns the categories whose user-defined-property behavior includes at least one of the

@@ -1,6 +1,5 @@
 using System.Linq;
 using AutoMapper;
-using MELDERIA.Vault.Config.Dump.ADMS.DTO;
 using MELDERIA.Vault.Config.Dump.Common;
 
 namespace MELDERIA.Vault.Config.Dump.ADMS

@@ -3,8 +3,6 @@ using System.Threading.Tasks;
 using MELDERIA.Vault.Config.Dump.Common;
 using MELDERIA.Vault.Config.Dump.Common.DTO;
 using Autodesk.DataManagement.Client.Framework;
-using Autodesk.DataManagement.Client.Framework.Currency;
-using Autodesk.DataManagement.Client.Framework.Currency.Scoping;
 using Autodesk.DataManagement.Client.Framework.Forms.Interfaces;
 
 namespace MELDERIA.Vault.Config.Dump.ADMS

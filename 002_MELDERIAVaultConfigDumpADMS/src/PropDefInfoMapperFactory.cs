@@ -15,6 +15,8 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
             {
                 cfg.CreateMap<PropDefInfo, Common.DTO.PropDefInfo>();
                 cfg.CreateMap<PropDef, Common.DTO.PropDef>();
+                cfg.CreateMap<EntClassCtntSrcPropCfg, Common.DTO.EntClassCtntSrcPropCfg>();
+                cfg.CreateMap<CtntSrcPropDef, Common.DTO.CtntSrcPropDef>();
             });
             
             config.AssertConfigurationIsValid();

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Connectivity.WebServices;
-using MELDERIA.Linq.Extensions;
+using MELDERIA.LinqExtensions;
 using MELDERIA.Vault.Config.Dump.Common;
 
 namespace MELDERIA.Vault.Config.Dump.ADMS

@@ -1,5 +1,5 @@
 using Autodesk.Connectivity.WebServicesTools;
-using Autodesk.DataManagement.Client.Framework.Library;
+using static Autodesk.DataManagement.Client.Framework.Library;
 using Autodesk.DataManagement.Client.Framework.Vault.Currency.Connections;
 using System;
 using System.Runtime.CompilerServices;

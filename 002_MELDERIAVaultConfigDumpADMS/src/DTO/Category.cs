@@ -1,7 +1,7 @@
 using System;
 using MELDERIA.Vault.Config.Dump.Common.DTO;
 
-namespace MELDERIA.Vault.Config.Dump.ADMS.DTO
+namespace MELDERIA.Vault.Config.Dump.ADMS
 {
     /// <summary>
     /// Read-only wrapper over a Cat. Values are read through from the wrapped object on every
