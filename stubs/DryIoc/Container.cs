@@ -32,21 +32,10 @@ namespace DryIoc
         private readonly List<Entry> entries = new List<Entry>();
         private readonly Dictionary<Type, Registration> concreteTypeRegistrations = new Dictionary<Type, Registration>();
         private readonly List<IDisposable> createdSingletons = new List<IDisposable>();
-        private readonly List<Type> resolutionPath = new List<Type>();
-        private readonly HashSet<Registration> underConstruction = new HashSet<Registration>();
-        private bool disposed;
-
-        public Container()
-            : this(rules => rules)
-        {
-        }
 
         public Container(Func<Rules, Rules> configure)
         {
-            if (configure == null)
-                throw new ArgumentNullException(nameof(configure));
-
-            Rules = configure(Rules.Default) ?? throw new ArgumentException("The configuration returned no rules.", nameof(configure));
+            Rules = configure(Rules.Default);
         }
 
         public Rules Rules { get; }
@@ -57,12 +46,6 @@ namespace DryIoc
         /// </summary>
         public void Register(Type serviceType, Type implementationType, Reuse reuse = Reuse.Transient, object key = null)
         {
-            if (serviceType == null)
-                throw new ArgumentNullException(nameof(serviceType));
-            CheckImplementationType(implementationType);
-            if (!serviceType.IsAssignableFrom(implementationType))
-                throw new ArgumentException($"{implementationType.FullName} is not assignable to {serviceType.FullName}.", nameof(implementationType));
-
             Add(new[] { serviceType }, new Registration { ImplementationType = implementationType, Reuse = reuse }, key);
         }
 
@@ -73,8 +56,6 @@ namespace DryIoc
         /// </summary>
         public void RegisterMany(Type implementationType, Reuse reuse = Reuse.Transient, object key = null)
         {
-            CheckImplementationType(implementationType);
-
             var serviceTypes = new[] { implementationType }.Concat(implementationType.GetInterfaces()).ToArray();
             Add(serviceTypes, new Registration { ImplementationType = implementationType, Reuse = reuse }, key);
         }
@@ -84,11 +65,6 @@ namespace DryIoc
         /// </summary>
         public void RegisterDelegate(Type serviceType, Func<Container, object> factory, Reuse reuse = Reuse.Transient, object key = null)
         {
-            if (serviceType == null)
-                throw new ArgumentNullException(nameof(serviceType));
-            if (factory == null)
-                throw new ArgumentNullException(nameof(factory));
-
             Add(new[] { serviceType }, new Registration { Factory = factory, Reuse = reuse }, key);
         }
 
@@ -97,13 +73,6 @@ namespace DryIoc
         /// </summary>
         public void RegisterInstance(Type serviceType, object instance, object key = null)
         {
-            if (serviceType == null)
-                throw new ArgumentNullException(nameof(serviceType));
-            if (instance == null)
-                throw new ArgumentNullException(nameof(instance));
-            if (!serviceType.IsInstanceOfType(instance))
-                throw new ArgumentException($"The instance of {instance.GetType().FullName} is not a {serviceType.FullName}.", nameof(instance));
-
             Add(new[] { serviceType }, new Registration { Reuse = Reuse.Singleton, Instance = instance, HasInstance = true }, key);
         }
 
@@ -118,12 +87,8 @@ namespace DryIoc
         /// </summary>
         public object Resolve(Type serviceType, object key = null)
         {
-            if (serviceType == null)
-                throw new ArgumentNullException(nameof(serviceType));
-
             lock (sync)
             {
-                ThrowIfDisposed();
                 return ResolveCore(serviceType, key);
             }
         }
@@ -132,28 +97,10 @@ namespace DryIoc
         {
             lock (sync)
             {
-                if (disposed)
-                    return;
-                disposed = true;
-
-                // The last created first, since it may use those created before it. One that
-                // fails does not keep the others from being disposed.
-                var failures = new List<Exception>();
+                // The last created first, since it may use those created before it.
                 for (var i = createdSingletons.Count - 1; i >= 0; i--)
-                {
-                    try
-                    {
-                        createdSingletons[i].Dispose();
-                    }
-                    catch (Exception ex)
-                    {
-                        failures.Add(ex);
-                    }
-                }
+                    createdSingletons[i].Dispose();
                 createdSingletons.Clear();
-
-                if (failures.Count > 0)
-                    throw new AggregateException("Disposing the container's singletons failed.", failures);
             }
         }
 
@@ -161,7 +108,6 @@ namespace DryIoc
         {
             lock (sync)
             {
-                ThrowIfDisposed();
                 foreach (var serviceType in serviceTypes)
                 {
                     var entry = new Entry { ServiceType = serviceType, Key = key, Registration = registration };
@@ -176,43 +122,33 @@ namespace DryIoc
 
         private object ResolveCore(Type serviceType, object key)
         {
-            resolutionPath.Add(serviceType);
-            try
+            var entry = key == null
+                ? entries.LastOrDefault(e => e.ServiceType == serviceType && e.Key == null)
+                : entries.FirstOrDefault(e => e.ServiceType == serviceType && Equals(e.Key, key));
+            if (entry != null)
+                return Produce(entry.Registration);
+
+            var itemType = GetCollectionItemType(serviceType);
+            if (itemType != null && key == null)
+                return ResolveAll(itemType);
+
+            if (serviceType.IsGenericType && serviceType.GetGenericTypeDefinition() == typeof(Func<>))
             {
-                var entry = key == null
-                    ? entries.LastOrDefault(e => e.ServiceType == serviceType && e.Key == null)
-                    : entries.FirstOrDefault(e => e.ServiceType == serviceType && Equals(e.Key, key));
-                if (entry != null)
-                    return Produce(entry.Registration, serviceType);
-
-                var itemType = GetCollectionItemType(serviceType);
-                if (itemType != null && key == null)
-                    return ResolveAll(itemType);
-
-                if (serviceType.IsGenericType && serviceType.GetGenericTypeDefinition() == typeof(Func<>))
-                {
-                    var makeFunc = typeof(Container).GetMethod(nameof(MakeFunc), BindingFlags.NonPublic | BindingFlags.Instance);
-                    return makeFunc.MakeGenericMethod(serviceType.GetGenericArguments()[0]).Invoke(this, new[] { key });
-                }
-
-                if (IsConcreteClass(serviceType) && Rules.ConcreteTypeCondition != null && Rules.ConcreteTypeCondition(serviceType, key))
-                {
-                    if (!concreteTypeRegistrations.TryGetValue(serviceType, out var registration))
-                    {
-                        registration = new Registration { ImplementationType = serviceType, Reuse = Rules.ConcreteTypeReuse };
-                        concreteTypeRegistrations.Add(serviceType, registration);
-                    }
-                    return Produce(registration, serviceType);
-                }
-
-                throw Failure(key == null
-                    ? "nothing is registered for it"
-                    : $"nothing is registered for it under the key \"{key}\"");
+                var makeFunc = typeof(Container).GetMethod(nameof(MakeFunc), BindingFlags.NonPublic | BindingFlags.Instance);
+                return makeFunc.MakeGenericMethod(serviceType.GetGenericArguments()[0]).Invoke(this, new[] { key });
             }
-            finally
+
+            if (IsConcreteClass(serviceType) && Rules.ConcreteTypeCondition != null && Rules.ConcreteTypeCondition(serviceType, key))
             {
-                resolutionPath.RemoveAt(resolutionPath.Count - 1);
+                if (!concreteTypeRegistrations.TryGetValue(serviceType, out var registration))
+                {
+                    registration = new Registration { ImplementationType = serviceType, Reuse = Rules.ConcreteTypeReuse };
+                    concreteTypeRegistrations.Add(serviceType, registration);
+                }
+                return Produce(registration);
             }
+
+            throw new ContainerException($"Unable to resolve {serviceType.FullName}" + (key == null ? "." : $" under the key \"{key}\"."));
         }
 
         private Array ResolveAll(Type itemType)
@@ -221,7 +157,7 @@ namespace DryIoc
             var registrations = entries.Where(e => e.ServiceType == itemType).Select(e => e.Registration).ToList();
             var items = Array.CreateInstance(itemType, registrations.Count);
             for (var i = 0; i < registrations.Count; i++)
-                items.SetValue(Produce(registrations[i], itemType), i);
+                items.SetValue(Produce(registrations[i]), i);
             return items;
         }
 
@@ -230,28 +166,14 @@ namespace DryIoc
             return () => (T)Resolve(typeof(T), key);
         }
 
-        private object Produce(Registration registration, Type serviceType)
+        private object Produce(Registration registration)
         {
             if (registration.HasInstance)
                 return registration.Instance;
 
-            if (!underConstruction.Add(registration))
-                throw Failure("it depends on itself");
-
-            object instance;
-            try
-            {
-                instance = registration.Factory != null
-                    ? registration.Factory(this)
-                    : Construct(registration.ImplementationType);
-            }
-            finally
-            {
-                underConstruction.Remove(registration);
-            }
-
-            if (instance != null && !serviceType.IsInstanceOfType(instance))
-                throw Failure($"its delegate returned a {instance.GetType().FullName}");
+            var instance = registration.Factory != null
+                ? registration.Factory(this)
+                : Construct(registration.ImplementationType);
 
             if (registration.Reuse == Reuse.Singleton)
             {
@@ -265,19 +187,11 @@ namespace DryIoc
 
         private object Construct(Type type)
         {
-            var constructors = type.GetConstructors();
-            if (constructors.Length == 0)
-                throw Failure($"{type.FullName} has no public constructor");
-
-            var most = constructors.Max(c => c.GetParameters().Length);
-            var chosen = constructors.Where(c => c.GetParameters().Length == most).ToArray();
-            if (chosen.Length > 1)
-                throw Failure($"{type.FullName} has {chosen.Length} public constructors with {most} parameters");
-
-            var arguments = chosen[0].GetParameters().Select(p => ResolveCore(p.ParameterType, null)).ToArray();
+            var constructor = type.GetConstructors().OrderByDescending(c => c.GetParameters().Length).First();
+            var arguments = constructor.GetParameters().Select(p => ResolveCore(p.ParameterType, null)).ToArray();
             try
             {
-                return chosen[0].Invoke(arguments);
+                return constructor.Invoke(arguments);
             }
             catch (TargetInvocationException ex) when (ex.InnerException != null)
             {
@@ -285,18 +199,6 @@ namespace DryIoc
                 ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
                 throw;
             }
-        }
-
-        private ContainerException Failure(string reason)
-        {
-            var path = string.Join(" -> ", resolutionPath.Select(Describe));
-            return new ContainerException($"Unable to resolve {Describe(resolutionPath[resolutionPath.Count - 1])}: {reason}. Resolution path: {path}.");
-        }
-
-        private void ThrowIfDisposed()
-        {
-            if (disposed)
-                throw new ObjectDisposedException(nameof(Container));
         }
 
         private static Type GetCollectionItemType(Type type)
@@ -316,29 +218,6 @@ namespace DryIoc
                 && !type.ContainsGenericParameters
                 && type != typeof(string)
                 && !typeof(Delegate).IsAssignableFrom(type);
-        }
-
-        private static void CheckImplementationType(Type implementationType)
-        {
-            if (implementationType == null)
-                throw new ArgumentNullException(nameof(implementationType));
-            if (!IsConcreteClass(implementationType))
-                throw new ArgumentException($"{implementationType.FullName} is not a concrete class.", nameof(implementationType));
-        }
-
-        /// <summary>
-        /// A type's name as C# writes it, e.g. IEnumerable&lt;MELDERIA.IoC.IModule&gt;.
-        /// </summary>
-        private static string Describe(Type type)
-        {
-            if (type.IsArray)
-                return Describe(type.GetElementType()) + "[]";
-            if (!type.IsGenericType)
-                return type.FullName ?? type.Name;
-
-            var name = type.GetGenericTypeDefinition().FullName;
-            name = name.Substring(0, name.IndexOf('`'));
-            return $"{name}<{string.Join(", ", type.GetGenericArguments().Select(Describe))}>";
         }
 
         private sealed class Entry

@@ -5,8 +5,7 @@ using System;
 namespace DryIoc
 {
     /// <summary>
-    /// Thrown when the container cannot resolve a service; the message names the service and the
-    /// chain of services that led to it.
+    /// Thrown when the container cannot resolve a service; the message names the service.
     /// </summary>
     public class ContainerException : Exception
     {

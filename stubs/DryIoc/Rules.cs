@@ -38,11 +38,6 @@ namespace DryIoc
         /// </summary>
         public Rules WithConcreteTypeDynamicRegistrations(Func<Type, object, bool> condition, object reuse)
         {
-            if (condition == null)
-                throw new ArgumentNullException(nameof(condition));
-            if (reuse != null && !(reuse is Reuse))
-                throw new ArgumentException("The reuse must be null (transient) or a DryIoc.Reuse value.", nameof(reuse));
-
             return new Rules(condition, reuse == null ? Reuse.Transient : (Reuse)reuse);
         }
     }

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using Autodesk.Connectivity.WebServices;
@@ -36,7 +35,7 @@ namespace StandIn.VaultServer
             Converters = { new JsonStringEnumConverter() }
         };
 
-        /// <summary>Reads and checks a data file; throws InvalidDataException with a plain message.</summary>
+        /// <summary>Reads a data file; throws InvalidDataException with a plain message.</summary>
         public static VaultData Load(string path)
         {
             VaultData data;
@@ -50,79 +49,7 @@ namespace StandIn.VaultServer
             }
             if (data == null)
                 throw new InvalidDataException($"The vault data file '{path}' is empty.");
-            data.Check(path);
             return data;
-        }
-
-        private void Check(string path)
-        {
-            void Unique<T>(string what, IEnumerable<T> ids)
-            {
-                var twice = ids.GroupBy(i => i).FirstOrDefault(g => g.Count() > 1);
-                if (twice != null)
-                    throw new InvalidDataException($"The vault data file '{path}' has {what} id {twice.Key} twice.");
-            }
-
-            Unique("vault", Vaults.Select(v => v.Id));
-            Unique("role", Roles.Select(r => r.Id));
-            Unique("profile attribute", ProfileAttributeDefs.Select(a => a.Id));
-            // Users and groups share one id space.
-            Unique("user or group", Users.Select(u => u.Id).Concat(Groups.Select(g => g.Id)));
-            Unique("content source", ContentSources.Select(c => c.Id));
-            Unique("property", Properties.Select(p => p.Id));
-            Unique("category", Categories.Select(c => c.Id));
-            Unique("category rules entity class", CategoryRules.Select(c => c.EntityClass));
-            Unique("lifecycle", LifeCycles.Select(l => l.Id));
-            Unique("lifecycle state", LifeCycles.SelectMany(l => l.States).Select(s => s.Id));
-            Unique("lifecycle transition", LifeCycles.SelectMany(l => l.Transitions).Select(t => t.Id));
-            Unique("numbering scheme", NumberingSchemes.Select(n => n.Id));
-
-            // References: what one entry names must be in the file, so that a mistake shows at
-            // login and not as a fault halfway through a report.
-            void Known<T>(string what, IEnumerable<T> known, IEnumerable<(string Where, T Id)> used)
-            {
-                var set = new HashSet<T>(known);
-                var missing = used.FirstOrDefault(u => !set.Contains(u.Id));
-                if (missing.Where != null)
-                    throw new InvalidDataException($"The vault data file '{path}': {missing.Where} names {what} '{missing.Id}', which it does not hold.");
-            }
-
-            var userGroupIds = Users.Select(u => u.Id).Concat(Groups.Select(g => g.Id)).ToArray();
-            var states = LifeCycles.SelectMany(l => l.States.Select(s => (Life: l, State: s))).ToArray();
-            var transitions = LifeCycles.SelectMany(l => l.Transitions.Select(t => (Life: l, Trans: t))).ToArray();
-
-            Known("entity class", EntityClasses,
-                Properties.SelectMany(p => p.EntityClasses.Concat(p.Mappings.Select(m => m.EntityClass)).Select(e => ($"property {p.Id}", e)))
-                    .Concat(Categories.SelectMany(c => c.EntityClasses.Concat(c.DefaultFor).Concat(c.Properties.Keys).Select(e => ($"category {c.Id}", e))))
-                    .Concat(CategoryRules.Select(r => ("a category rules entry", r.EntityClass)))
-                    .Concat(NumberingSchemes.Select(n => ($"numbering scheme {n.Id}", n.EntityClass))));
-            Known("role", Roles.Select(r => r.Id),
-                Users.SelectMany(u => u.Roles.Select(r => ($"user {u.Id}", r)))
-                    .Concat(Groups.SelectMany(g => g.Roles.Select(r => ($"group {g.Id}", r)))));
-            Known("vault", Vaults.Select(v => v.Id),
-                Users.SelectMany(u => u.Vaults.Select(v => ($"user {u.Id}", v)))
-                    .Concat(Groups.SelectMany(g => g.Vaults.Select(v => ($"group {g.Id}", v)))));
-            Known("profile attribute", ProfileAttributeDefs.Select(a => a.Id),
-                Users.SelectMany(u => u.Profile.Select(v => ($"user {u.Id}", v.Attribute)))
-                    .Concat(Groups.SelectMany(g => g.Profile.Select(v => ($"group {g.Id}", v.Attribute)))));
-            Known("user", Users.Select(u => u.Id), Groups.SelectMany(g => g.Users.Select(u => ($"group {g.Id}", u))));
-            Known("group", Groups.Select(g => g.Id), Groups.SelectMany(g => g.Groups.Select(m => ($"group {g.Id}", m))));
-            Known("content source", ContentSources.Select(c => c.Id),
-                Properties.SelectMany(p => p.Mappings.Select(m => ($"property {p.Id}", m.ContentSource))));
-            Known("property", Properties.Select(p => p.Id),
-                Categories.SelectMany(c => c.Properties.Values.SelectMany(ids => ids).Select(id => ($"category {c.Id}", id)))
-                    .Concat(CategoryRules.SelectMany(r => r.RuleSets.SelectMany(s => s.Conditions.Select(c => ($"rule set '{s.Name}'", c.Property))))));
-            Known("category", Categories.Select(c => c.Id),
-                CategoryRules.SelectMany(r => r.RuleSets.Select(s => ($"rule set '{s.Name}'", s.Category))));
-            Known("user or group", userGroupIds,
-                states.SelectMany(s => s.State.Acl.Concat(s.State.ItemFileAcl).Concat(s.State.FolderFileAcl).Select(a => ($"state {s.State.Id}", a.UserGroup)))
-                    .Concat(transitions.SelectMany(t => t.Trans.Security.Select(a => ($"transition {t.Trans.Id}", a.UserGroup)))));
-            Known("permission (1 read, 2 write, 3 delete, 4 download)", new long[] { 1, 2, 3, 4 },
-                states.SelectMany(s => s.State.Acl.Concat(s.State.ItemFileAcl).Concat(s.State.FolderFileAcl)
-                    .SelectMany(a => a.Permissions.Select(p => ($"state {s.State.Id}", p.Id)))));
-            foreach (var (life, trans) in transitions)
-                Known($"a state of lifecycle {life.Id}", life.States.Select(s => s.Id),
-                    new[] { ($"transition {trans.Id}", trans.From), ($"transition {trans.Id}", trans.To) });
         }
     }
 

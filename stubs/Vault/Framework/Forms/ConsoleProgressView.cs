@@ -30,14 +30,11 @@ namespace Autodesk.DataManagement.Client.Framework.Forms
 
         public void ShowDialog(Task task, CancellationTokenSource cancellationTokenSource)
         {
-            if (task == null)
-                throw new ArgumentNullException(nameof(task));
-
             ConsoleCancelEventHandler onCancel = (sender, e) =>
             {
                 // Keep the process alive: the task is asked to stop and ends in its own time.
                 e.Cancel = true;
-                if (cancellationTokenSource != null && !cancellationTokenSource.IsCancellationRequested)
+                if (!cancellationTokenSource.IsCancellationRequested)
                 {
                     Console.WriteLine("Cancelling...");
                     cancellationTokenSource.Cancel();
@@ -50,9 +47,6 @@ namespace Autodesk.DataManagement.Client.Framework.Forms
             Console.CancelKeyPress += onCancel;
             try
             {
-                // A dialog shown for a task that nobody started would never close: start it.
-                if (task.Status == TaskStatus.Created)
-                    task.Start();
                 // Wait without throwing: a faulted or cancelled task is for the caller to inspect.
                 ((IAsyncResult)task).AsyncWaitHandle.WaitOne();
             }

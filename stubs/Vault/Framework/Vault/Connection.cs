@@ -1,6 +1,5 @@
 // Stand-in for the vault's client framework library: a logged-in connection and the manager
 // that logs it out.
-using System;
 using Autodesk.Connectivity.WebServicesTools;
 
 namespace Autodesk.DataManagement.Client.Framework.Vault.Currency.Connections
@@ -31,8 +30,6 @@ namespace Autodesk.DataManagement.Client.Framework.Vault.Currency.Connections
         /// <summary>Ends the connection's session: its services answer every later call with a fault.</summary>
         public void LogOut(Connection connection)
         {
-            if (connection == null)
-                throw new ArgumentNullException(nameof(connection));
             connection.WebServiceManager.Session.Close();
         }
     }

@@ -30,8 +30,6 @@ namespace Autodesk.DataManagement.Client.Framework.Vault.Forms
         /// </summary>
         public static LoginResult Login2(LoginSettings settings)
         {
-            if (settings == null)
-                throw new ArgumentNullException(nameof(settings));
             try
             {
                 return LoginResult.Succeeded(Login());
