@@ -47,6 +47,15 @@ namespace StandIn.VaultServer
             return ids;
         }
 
+        /// <summary>The behaviour names asked for; each must be the one behaviour the service knows.</summary>
+        public static string[] RequireBehaviors(string[] behaviorNames, string known)
+        {
+            foreach (var name in Require(behaviorNames, nameof(behaviorNames)))
+                if (name != known)
+                    throw Fault.UnknownBehavior(name);
+            return behaviorNames;
+        }
+
         public static T Find<T>(IEnumerable<T> items, Func<T, long> id, long wanted, string what)
         {
             foreach (var item in items)

@@ -14,11 +14,8 @@ namespace Autodesk.Connectivity.WebServices
             _session = session;
         }
 
-        public User[] GetAllUsers()
-        {
-            var data = _session.Open();
-            return data.Users.Select(u => ToUser(data, u)).ToArray();
-        }
+        public User[] GetAllUsers() =>
+            _session.Open().Users.Select(ToUser).ToArray();
 
         /// <summary>One info per id, in the order asked; an unknown id is a fault.</summary>
         public UserInfo[] GetUserInfosByUserIds(long[] userIds)
@@ -28,7 +25,7 @@ namespace Autodesk.Connectivity.WebServices
                 .Select(id => Session.Find(data.Users, u => u.Id, id, "user"))
                 .Select(u => new UserInfo
                 {
-                    User = ToUser(data, u),
+                    User = ToUser(u),
                     Roles = Roles(data, u.Roles),
                     Vaults = Vaults(data, u.Vaults)
                 })
@@ -48,7 +45,7 @@ namespace Autodesk.Connectivity.WebServices
                 {
                     Group = ToGroup(g),
                     Groups = g.Groups.Select(id => ToGroup(Session.Find(data.Groups, m => m.Id, id, "group"))).ToArray(),
-                    Users = g.Users.Select(id => ToUser(data, Session.Find(data.Users, m => m.Id, id, "user"))).ToArray(),
+                    Users = g.Users.Select(id => ToUser(Session.Find(data.Users, m => m.Id, id, "user"))).ToArray(),
                     Roles = Roles(data, g.Roles),
                     Vaults = Vaults(data, g.Vaults)
                 })
@@ -96,7 +93,7 @@ namespace Autodesk.Connectivity.WebServices
                 .ToArray();
         }
 
-        private static User ToUser(VaultData data, UserData u) =>
+        private static User ToUser(UserData u) =>
             new User
             {
                 Id = u.Id,

@@ -28,11 +28,7 @@ namespace Autodesk.Connectivity.WebServices
         {
             var data = _session.Open();
             var entityClass = _session.CheckOptionalEntityClass(entityClassId);
-            foreach (var name in Session.Require(behaviorNames, nameof(behaviorNames)))
-                if (name != Category)
-                    throw Fault.UnknownBehavior(name);
-
-            return behaviorNames
+            return Session.RequireBehaviors(behaviorNames, Category)
                 .Select(n => new BhvCfg { Name = n, BhvArray = CategoryBehaviors(data, entityClass).ToArray() })
                 .ToArray();
         }

@@ -38,10 +38,7 @@ namespace Autodesk.Connectivity.WebServices
         {
             var data = _session.Open();
             var entityClass = _session.CheckOptionalEntityClass(entityClassId);
-            foreach (var name in Session.Require(behaviorNames, nameof(behaviorNames)))
-                if (name != UserDefinedProperty)
-                    throw Fault.UnknownBehavior(name);
-
+            Session.RequireBehaviors(behaviorNames, UserDefinedProperty);
             return Categories(data, entityClass, getAssignableOnly)
                 .Select(c => new CatCfg
                 {
