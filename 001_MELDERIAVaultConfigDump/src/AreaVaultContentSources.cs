@@ -81,10 +81,10 @@ namespace MELDERIA.Vault.Config.Dump
 			}
 			// Requests the mappings again to size the row band. If every source has no mapping,
 			// the height is 0 even though blank cells were written in the entity's row. A null
-			// result here would throw.
+			// result counts as no mapping.
 			var maxEntries = _orderedContentSources.Max(
 				contentSource =>
-					(_getMonikerMappingDirection.Request(_entityClassId, entity, contentSource.Id)).Length);
+					(_getMonikerMappingDirection.Request(_entityClassId, entity, contentSource.Id))?.Length ?? 0);
 			return new AreaDimensions((uint)(_orderedContentSources.Length * 2), (uint)maxEntries);
 		}
 	}

@@ -24,7 +24,7 @@ namespace MELDERIA.Vault.Config.Dump
             if (excelSheet == null) throw new ArgumentNullException(nameof(excelSheet));
             var excelCell = excelSheet.CreateCell(origin.X, origin.Y, Header);
             // Spans from the origin across the column count; with 5 columns the title covers
-            // origin.X to origin.X+5.
+            // origin.X to origin.X+4.
             excelCell.Span((uint) ColumnValueProviders.Length, 0);
             excelCell.Center();
 

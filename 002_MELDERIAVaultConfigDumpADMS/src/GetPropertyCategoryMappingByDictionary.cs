@@ -27,7 +27,7 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
         {
             var catCfgs = GetCatCfgs(entityClassId);
 
-            var catCfg = catCfgs.FirstOrDefault(c => c.Cat.Id == category.Id);
+            var catCfg = catCfgs?.FirstOrDefault(c => c.Cat.Id == category.Id);
 
             // Only the first behavior configuration is checked; a missing category or empty
             // behavior list counts as not assigned.

@@ -41,9 +41,8 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
             }
 
             string firstName;
-            // The mapping index has no fallback. If no definition maps to givenName, this throws
-            // KeyNotFoundException even when failIfNotFound is false.
-            if (!userValues.TryGetValue(ProfileAttributeDefMapping[GivenNameActiveDirMap], out firstName))
+            // No definition mapped to givenName counts as a missing attribute.
+            if (!ProfileAttributeDefMapping.TryGetValue(GivenNameActiveDirMap, out var attributeDefId) || !userValues.TryGetValue(attributeDefId, out firstName))
             {
                 if(failIfNotFound)
                     throw new KeyNotFoundException($"User with id {userId} does not have any ProfileAttributes with {nameof(ProfileAttrDef.ActiveDirMap)} of '{GivenNameActiveDirMap}'");
@@ -63,9 +62,8 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
             }
 
             string lastName;
-            // If no definition maps to sn, this throws KeyNotFoundException even when
-            // failIfNotFound is false.
-            if (!userValues.TryGetValue(ProfileAttributeDefMapping[SirNameActiveDirMap], out lastName))
+            // No definition mapped to sn counts as a missing attribute.
+            if (!ProfileAttributeDefMapping.TryGetValue(SirNameActiveDirMap, out var attributeDefId) || !userValues.TryGetValue(attributeDefId, out lastName))
             {
                 if(failIfNotFound)
                     throw new KeyNotFoundException($"User with id {userId} does not have any ProfileAttributes with {nameof(ProfileAttrDef.ActiveDirMap)} of '{SirNameActiveDirMap}'");

@@ -21,8 +21,10 @@ internal class EscapeColumnHeaderStrings
 		    return value;
 	    }
 
-	    count++;
+	    // The counter skips names already in the header, and the name it makes counts as seen.
+	    do count++; while (_dictionary.ContainsKey(value + count));
 	    _dictionary[value] = count;
+	    _dictionary.Add(value + count, 0);
 	    return value + count;
     }
 }

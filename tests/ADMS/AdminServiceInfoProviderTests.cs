@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using MELDERIA.Vault.Config.Dump.Common;
 using MELDERIA.Vault.Config.Dump.Common.DTO;
@@ -21,6 +22,27 @@ namespace MELDERIA.Vault.Config.Dump.Tests.ADMS
                 Assert.Equal("Bjorn Dahl: Document Editor, Item Editor; Vault, Archive", Describe(users["bjorn"]));
                 // Without profile attributes the names are empty, not an error.
                 Assert.Equal(" : Administrator; Vault, Archive", Describe(users["Administrator"]));
+            }
+        }
+
+        [Theory]
+        [InlineData(1, " Berg")]
+        [InlineData(2, "Anna ")]
+        public void Get_LeavesANameEmptyWhenNoProfileAttributeMapsToIt(int attribute, string name)
+        {
+            var file = SampleVault.WriteVariant(data =>
+                data["profileAttributeDefs"].AsArray().Single(d => (int)d["id"] == attribute)["activeDirMap"] = "initials");
+            try
+            {
+                using (var session = AdmsSession.Open(file))
+                {
+                    var anna = session.Container.Resolve<IInfoProvider<AdminServiceInfo>>("adms").Get().UserInfos.Single(u => u.User.Name == "anna");
+                    Assert.Equal(name, $"{anna.User.FirstName} {anna.User.LastName}");
+                }
+            }
+            finally
+            {
+                File.Delete(file);
             }
         }
     }
