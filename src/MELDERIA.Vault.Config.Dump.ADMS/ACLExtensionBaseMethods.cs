@@ -12,7 +12,7 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
         /// Null checks on the provider run first, so a null provider throws even when the list
         /// would be empty.
         /// </summary>
-        internal static IReadOnlyCollection<AccessControlEntity> ToToAccessControlEntity<T>(
+        internal static IReadOnlyCollection<AccessControlEntity> ToAccessControlEntity<T>(
             T acl,
             IProvider<IUserGroup> userGroupProvider,
             Func<T, bool> funcResultEmptyArray,

@@ -13,7 +13,7 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
         {
             // Every entry's group id must resolve through the provider, and each permission id
             // must be 1 to 4, or mapping throws.
-            return ACLExtensionBaseMethods.ToToAccessControlEntity(acl, userGroupProvider, acl1 => acl1?.ACEArray == null || acl1.ACEArray.Length == 0, (acl1, ugp) =>
+            return ACLExtensionBaseMethods.ToAccessControlEntity(acl, userGroupProvider, acl1 => acl1?.ACEArray == null || acl1.ACEArray.Length == 0, (acl1, ugp) =>
                 acl1.ACEArray.Select(a =>
                     new AccessControlEntity(a.GetPermissionInfos(), ugp.GetById(a.UserGrpId))));
         }

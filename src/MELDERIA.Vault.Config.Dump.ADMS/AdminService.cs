@@ -24,7 +24,7 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
             }, nameof(GetAllGroupInfos));
         }
 
-        public UserInfo[] GetAllGetUserInfos()
+        public UserInfo[] GetAllUserInfos()
         {
             return InvokeServiceMethod(s =>
             {
@@ -32,7 +32,7 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
                 // Users are fetched twice: the id list first, then full info for those ids; an
                 // empty list short-circuits to an empty array.
                 return allUsers.IsNullOrEmpty() ? new UserInfo[0] : s.GetUserInfosByUserIds(allUsers.Select(u => u.Id).ToArray());
-            }, nameof(GetAllGetUserInfos));
+            }, nameof(GetAllUserInfos));
         }
 
         public Role[] GetAllRoles()

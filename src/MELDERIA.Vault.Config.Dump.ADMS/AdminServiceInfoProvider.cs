@@ -24,7 +24,7 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
             // Users, groups and roles are fetched in that order, as three separate server calls.
             return new DTO.AdminServiceInfo
             {
-                UserInfos = Mapper.Map<DTO.UserInfo[]>(this.AdminService.GetAllGetUserInfos()),
+                UserInfos = Mapper.Map<DTO.UserInfo[]>(this.AdminService.GetAllUserInfos()),
                 GroupInfos = Mapper.Map<DTO.GroupInfo[]>(this.AdminService.GetAllGroupInfos()),
                 Roles = Mapper.Map<DTO.Role[]>(this.AdminService.GetAllRoles())
             };

@@ -14,7 +14,7 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
         /// here changes which definitions get loaded.
         /// </summary>
         public static readonly string GivenNameActiveDirMap = "givenName";
-        public static readonly string SirNameActiveDirMap = "sn";
+        public static readonly string SurnameActiveDirMap = "sn";
 
         public UserNameFromProfileAttributeProvider(IReadOnlyDictionary<long, IReadOnlyDictionary<long, string>> valueDictionary, IReadOnlyDictionary<string, long> profileAttributeDefMapping)
         {
@@ -63,10 +63,10 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
 
             string lastName;
             // No definition mapped to sn counts as a missing attribute.
-            if (!ProfileAttributeDefMapping.TryGetValue(SirNameActiveDirMap, out var attributeDefId) || !userValues.TryGetValue(attributeDefId, out lastName))
+            if (!ProfileAttributeDefMapping.TryGetValue(SurnameActiveDirMap, out var attributeDefId) || !userValues.TryGetValue(attributeDefId, out lastName))
             {
                 if(failIfNotFound)
-                    throw new KeyNotFoundException($"User with id {userId} does not have any ProfileAttributes with {nameof(ProfileAttrDef.ActiveDirMap)} of '{SirNameActiveDirMap}'");
+                    throw new KeyNotFoundException($"User with id {userId} does not have any ProfileAttributes with {nameof(ProfileAttrDef.ActiveDirMap)} of '{SurnameActiveDirMap}'");
                 return string.Empty;
             }
             return lastName;

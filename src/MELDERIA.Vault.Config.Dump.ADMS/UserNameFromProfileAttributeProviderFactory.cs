@@ -25,12 +25,12 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
 
         private UserNameFromProfileAttributeProvider CreateInstance()
         {
-            var userIds = AdminService.GetAllGetUserInfos().Select(u => u.User.Id).ToArray();
+            var userIds = AdminService.GetAllUserInfos().Select(u => u.User.Id).ToArray();
 
             // The inner join keeps only the definitions whose ActiveDirMap is givenName or sn. It
             // returns both, even though the variable name says first name.
             var firstNameProfillAttributes = ExtendedAdminService.GetProfileAttributeDefs(ProfileAssoc.ActiveDirMap)
-                .Join(new[] { UserNameFromProfileAttributeProvider.GivenNameActiveDirMap, UserNameFromProfileAttributeProvider.SirNameActiveDirMap }, s => s.ActiveDirMap, p => p, (p, s) => p);
+                .Join(new[] { UserNameFromProfileAttributeProvider.GivenNameActiveDirMap, UserNameFromProfileAttributeProvider.SurnameActiveDirMap }, s => s.ActiveDirMap, p => p, (p, s) => p);
 
             // A null response is treated as no values, so every user then falls into the not-found
             // path.

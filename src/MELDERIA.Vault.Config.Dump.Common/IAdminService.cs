@@ -6,7 +6,7 @@ namespace MELDERIA.Vault.Config.Dump.Common
     public interface IAdminService<TUserInfo, TGroupInfo, TRole>
     {
         TGroupInfo[] GetAllGroupInfos();
-        TUserInfo[] GetAllGetUserInfos();
+        TUserInfo[] GetAllUserInfos();
         TRole[] GetAllRoles();
     }
 }

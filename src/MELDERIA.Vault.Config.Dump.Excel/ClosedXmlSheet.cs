@@ -33,7 +33,7 @@ public class ClosedXmlSheet : IExcelSheet
 	    IXLCell cell = _worksheet.Cell((int)y, (int)x);
 	    cell.SetValue<T>(value);
 
-	    return new CloseXmlCell(cell);
+	    return new ClosedXmlCell(cell);
     }
 
     public void SetColumnWidth(uint x, double width) => _worksheet.Column((int)x).Width = width;

@@ -4,11 +4,11 @@ using MELDERIA.Vault.Config.Dump.Common.Excel;
 
 namespace MELDERIA.Vault.Config.Dump.Excel;
 
-internal class CloseXmlCell : IExcelCell
+internal class ClosedXmlCell : IExcelCell
 {
 	private readonly IXLCell _proxy;
 
-	public CloseXmlCell(IXLCell proxy) =>
+	public ClosedXmlCell(IXLCell proxy) =>
 		_proxy = proxy;
 
 	/// <summary>
