@@ -27,12 +27,12 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
             }
         }
 
-        public static Permission GetPermission(this AccessPermis ace)
+        public static Permission GetPermission(this AccessPermis ap)
         {
-            if (ace == null)
-                throw new ArgumentNullException(nameof(ace));
+            if (ap == null)
+                throw new ArgumentNullException(nameof(ap));
             // A false flag maps to Deny and a true flag to Allow.
-            return !ace.Val ? Permission.Deny : Permission.Allow;
+            return !ap.Val ? Permission.Deny : Permission.Allow;
         }
     }
 }

@@ -32,7 +32,7 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
                 // Group
                 cfg.CreateMap<WS.GroupInfo, DTO.GroupInfo>();
                 cfg.CreateMap<WS.Group, DTO.Group>()
-                    .ForMember(s => s.IsActive, t => t.MapFrom(p => p.IsAct));
+                    .ForMember(d => d.IsActive, s => s.MapFrom(p => p.IsAct));
 
                 // Knowledge Vault
                 cfg.CreateMap<WS.KnowledgeVault, DTO.KnowledgeVault>();

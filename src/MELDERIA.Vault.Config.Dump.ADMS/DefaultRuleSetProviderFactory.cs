@@ -35,11 +35,11 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
             const string behaviorName = "Category";
 
             // First() throws if the server returns no configuration for the "Category" behaviour.
-            BhvCfg[] BhvCfgTab = BehaviourService.GetBehaviorConfigurationsByNames(null, new[] { behaviorName });
+            BhvCfg[] bhvCfgs = BehaviourService.GetBehaviorConfigurationsByNames(null, new[] { behaviorName });
 
             // Only behaviours assigned as Default are kept; these define the default category per
             // entity class.
-            var behaviours = BhvCfgTab.First().BhvArray.Where(r => r.AssignTyp == BehaviorAssignmentType.Default).ToArray();
+            var behaviours = bhvCfgs.First().BhvArray.Where(r => r.AssignTyp == BehaviorAssignmentType.Default).ToArray();
 
             return new DefaultRuleSetProvider(behaviours, CatInfoProviderFactory);
         }

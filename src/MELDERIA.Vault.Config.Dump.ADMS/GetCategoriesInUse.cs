@@ -37,7 +37,7 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
                 .Where   (c => c.BhvCfgArray[0].BhvArray != null)
                           ?? Enumerable.Empty<CatCfg>();
 
-            var catcfgs = catCfgs
+            var catCfgsInUse = catCfgs
                 .Where(c => (from bhv
                              in c.BhvCfgArray[0].BhvArray.Join(
                                     propdefIds,
@@ -47,7 +47,7 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
                              select bhv).Any());
             // The query is lazy, so the server call happens when this method runs but the id join
             // runs only when the caller enumerates the result.
-            return catcfgs.Select(c => new Category(c.Cat));
+            return catCfgsInUse.Select(c => new Category(c.Cat));
         }
     }
 }

@@ -31,7 +31,7 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
             // Joins the cached property infos to the requested ids, keeps only configurations for
             // the requested entity class, then flattens them to the content source property
             // definitions.
-            var filteredPropDefs = (from pid
+            var filteredPropDefs = (from cfg
                                     in (from pi
                                         in _propDefInfos.Join(propdefIds,
                                             pi => pi.PropDef.Id,
@@ -39,8 +39,8 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
                                             (info, l) => info)
                                         where pi.EntClassCtntSrcPropCfgArray != null
                                         select pi.EntClassCtntSrcPropCfgArray).SelectMany(t => t)
-                                    where pid.EntClassId.Equals(entityClassId.Id)
-                                    select pid).SelectMany(t => t.CtntSrcPropDefArray);
+                                    where cfg.EntClassId.Equals(entityClassId.Id)
+                                    select cfg).SelectMany(t => t.CtntSrcPropDefArray);
 
             // Distinct keeps each content source once even when several properties map to it.
             var ctntSrcIds = filteredPropDefs.Select(c => c.CtntSrcId).Distinct();

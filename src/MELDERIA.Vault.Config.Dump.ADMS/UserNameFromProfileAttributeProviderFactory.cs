@@ -27,22 +27,21 @@ namespace MELDERIA.Vault.Config.Dump.ADMS
         {
             var userIds = AdminService.GetAllUserInfos().Select(u => u.User.Id).ToArray();
 
-            // The inner join keeps only the definitions whose ActiveDirMap is givenName or sn. It
-            // returns both, even though the variable name says first name.
-            var firstNameProfillAttributes = ExtendedAdminService.GetProfileAttributeDefs(ProfileAssoc.ActiveDirMap)
-                .Join(new[] { UserNameFromProfileAttributeProvider.GivenNameActiveDirMap, UserNameFromProfileAttributeProvider.SurnameActiveDirMap }, s => s.ActiveDirMap, p => p, (p, s) => p);
+            // The inner join keeps only the definitions whose ActiveDirMap is givenName or sn.
+            var nameProfileAttributeDefs = ExtendedAdminService.GetProfileAttributeDefs(ProfileAssoc.ActiveDirMap)
+                .Join(new[] { UserNameFromProfileAttributeProvider.GivenNameActiveDirMap, UserNameFromProfileAttributeProvider.SurnameActiveDirMap }, d => d.ActiveDirMap, m => m, (d, m) => d);
 
             // A null response is treated as no values, so every user then falls into the not-found
             // path.
-            var profillAttributeValues = ExtendedAdminService.GetProfileAttributes(userIds, firstNameProfillAttributes.Select(p => p.Id).ToArray()) ?? new ProfileAttr[0];
+            var profileAttributeValues = ExtendedAdminService.GetProfileAttributes(userIds, nameProfileAttributeDefs.Select(p => p.Id).ToArray()) ?? new ProfileAttr[0];
 
             // ToDictionary throws if two definitions share an ActiveDirMap. It also throws if a
             // user has two values for the same attribute.
             return new UserNameFromProfileAttributeProvider(
-                profillAttributeValues
+                profileAttributeValues
                     .GroupBy(p => p.UserGrpId)
                     .ToDictionary(g => g.Key, g => (IReadOnlyDictionary<long, string>)g.ToDictionary(m => m.AttrId, m => m.Value)),
-                firstNameProfillAttributes.ToDictionary(p => p.ActiveDirMap, p => p.Id));
+                nameProfileAttributeDefs.ToDictionary(p => p.ActiveDirMap, p => p.Id));
         }
 
         /// <summary>

@@ -43,10 +43,10 @@ namespace MELDERIA.Vault.Config.Dump
 
 			uint x = 0;
 			var categoryHeaderLeftExcelCells = new List<IExcelCell>();
-			foreach (var field in _categories)
+			foreach (var category in _categories)
 			{
 				excelSheet.SetColumnWidth(origin.X + x, 16);
-				categoryHeaderLeftExcelCells.Add(excelSheet.CreateCell(origin.X + x++, origin.Y + 2, field.Name));
+				categoryHeaderLeftExcelCells.Add(excelSheet.CreateCell(origin.X + x++, origin.Y + 2, category.Name));
 			}
 			// Put some space between categories from the previous area/data from the left
 			categoryHeaderLeftExcelCells.First().SetLeftBorderThick();

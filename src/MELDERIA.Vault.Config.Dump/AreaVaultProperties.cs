@@ -31,10 +31,10 @@ namespace MELDERIA.Vault.Config.Dump
 			propDefHeader.Center();
 
 			uint x = 0;
-			foreach (var field in _columns)
+			foreach (var column in _columns)
 			{
-				excelSheet.SetColumnWidth(origin.X + x, field.Width);
-				excelSheet.CreateCell(origin.X + x++, origin.Y + 2, field.Header);
+				excelSheet.SetColumnWidth(origin.X + x, column.Width);
+				excelSheet.CreateCell(origin.X + x++, origin.Y + 2, column.Header);
 			}
 
 			// The title is in row 0, row 1 is blank and the column headers are in row 2.
@@ -48,9 +48,9 @@ namespace MELDERIA.Vault.Config.Dump
 			var propDef = _propDefs[entity];
 
 			uint x = 0;
-			foreach (var access in _columns)
+			foreach (var column in _columns)
 			{
-				excelSheet.CreateCell(origin.X + x++, origin.Y, access.GetValue(propDef));
+				excelSheet.CreateCell(origin.X + x++, origin.Y, column.GetValue(propDef));
 			}
 
 			return new AreaDimensions((uint)_columns.Length, 1);

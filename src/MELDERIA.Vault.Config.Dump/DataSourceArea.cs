@@ -28,11 +28,11 @@ namespace MELDERIA.Vault.Config.Dump
             excelCell.Span((uint) ColumnValueProviders.Length, 0);
             excelCell.Center();
 
-            uint num = 0;
+            uint x = 0;
             foreach (var areaColumnValueProvider in ColumnValueProviders)
             {
-                excelSheet.SetColumnWidth(origin.X + num, areaColumnValueProvider.Width);
-                excelSheet.CreateCell(origin.X + num++, origin.Y + 1, areaColumnValueProvider.ColumnHeader);
+                excelSheet.SetColumnWidth(origin.X + x, areaColumnValueProvider.Width);
+                excelSheet.CreateCell(origin.X + x++, origin.Y + 1, areaColumnValueProvider.ColumnHeader);
             }
 
             return new AreaDimensions((uint) ColumnValueProviders.Length, 2);
@@ -47,10 +47,10 @@ namespace MELDERIA.Vault.Config.Dump
             if (excelSheet == null) throw new ArgumentNullException(nameof(excelSheet));
             if (rowData == null) throw new ArgumentNullException(nameof(rowData));
 
-            uint num = 0;
+            uint x = 0;
             foreach (var areaColumnValueProvider in ColumnValueProviders)
             {
-                excelSheet.CreateCell(origin.X + num++, origin.Y, areaColumnValueProvider.GetColumnValue(rowData));
+                excelSheet.CreateCell(origin.X + x++, origin.Y, areaColumnValueProvider.GetColumnValue(rowData));
             }
 
             return new AreaDimensions((uint) ColumnValueProviders.Length, 1);

@@ -76,20 +76,20 @@ namespace MELDERIA.Vault.Config.Dump
 				return Common.MappingDirection.None;
 			}
 			var directions = mappingDirections.ToArray();
-			var bidirectional = directions.Contains(Common.DTO.MappingDirection.Write);
+			var outgoing = directions.Contains(Common.DTO.MappingDirection.Write);
 			var incoming = directions.Contains(Common.DTO.MappingDirection.Read);
 
 			// The direction is mapped, not copied: Write alone becomes Outgoing, Read alone
 			// becomes Incoming, both together give Bidirectional, and anything else gives None.
-			if (bidirectional && !incoming)
+			if (outgoing && !incoming)
 			{
 				return Common.MappingDirection.Outgoing;
 			}
-			if (!bidirectional && incoming)
+			if (!outgoing && incoming)
 			{
 				return Common.MappingDirection.Incoming;
 			}
-			if (bidirectional && incoming)
+			if (outgoing && incoming)
 			{
 				return Common.MappingDirection.Bidirectional;
 			}

@@ -17,53 +17,53 @@ namespace MELDERIA.Vault.Config.Dump
             // The column order set here is the left-to-right order on the sheet. Each number is
             // the column width.
             yield return CreateColumn(
-                "Id", 5, tuple => tuple.LfCycState.Id
+                "Id", 5, info => info.LfCycState.Id
             );
 
             yield return CreateColumn(
-                "LifeCycleDefinition", 47, tuple => tuple.LfCycDef.DisplayName
+                "LifeCycleDefinition", 47, info => info.LfCycDef.DisplayName
             );
 
             yield return CreateColumn(
-                "State DisplayName", 20, tuple => tuple.LfCycState.DisplayName
+                "State DisplayName", 20, info => info.LfCycState.DisplayName
             );
 
             yield return CreateColumn(
-                "Released State", 16, tuple => tuple.LfCycState.ReleasedState
+                "Released State", 16, info => info.LfCycState.ReleasedState
             );
 
             yield return CreateColumn(
-                "Obsolete State", 16, tuple => tuple.LfCycState.ObsoleteState
+                "Obsolete State", 16, info => info.LfCycState.ObsoleteState
             );
 
             yield return CreateColumn(
-                "Default State", 16, tuple => tuple.LfCycState.IsDefault
+                "Default State", 16, info => info.LfCycState.IsDefault
             );
 
             yield return CreateColumn(
-                "RestrictPurgeOption", 21, tuple => tuple.LfCycState.RestrictPurgeOption
+                "RestrictPurgeOption", 21, info => info.LfCycState.RestrictPurgeOption
             );
 
             yield return CreateColumn(
-                "ItemFileSecMode", 21, tuple => tuple.LfCycState.ItemFileSecMode
+                "ItemFileSecMode", 21, info => info.LfCycState.ItemFileSecMode
             );
 
             yield return CreateColumn(
-                "FolderFileSecMode", 21, tuple => tuple.LfCycState.FolderFileSecMode
+                "FolderFileSecMode", 21, info => info.LfCycState.FolderFileSecMode
             );
 
             // The three security columns render access lists through RenderAces, so each list
             // fills a single cell.
             yield return CreateColumn(
-                "State Security", 21, tuple => tuple.LfCycState.Aces.RenderAces()
+                "State Security", 21, info => info.LfCycState.Aces.RenderAces()
             );
 
             yield return CreateColumn(
-                "Item file link Security", 21, tuple => tuple.LfCycState.ItemToFileLinkAces.RenderAces()
+                "Item file link Security", 21, info => info.LfCycState.ItemToFileLinkAces.RenderAces()
             );
 
             yield return CreateColumn(
-                "Folder files Security", 21, tuple => tuple.LfCycState.ItemToFolderLinkAces.RenderAces()
+                "Folder files Security", 21, info => info.LfCycState.ItemToFolderLinkAces.RenderAces()
             );
         }
 

@@ -19,66 +19,66 @@ namespace MELDERIA.Vault.Config.Dump
             // The order of these yields sets the column order on the sheet. Each number is the
             // column width.
             yield return CreateColumn(
-                "Id", 5, tuple => tuple.LfCycTrans.Id
+                "Id", 5, info => info.LfCycTrans.Id
             );
 
             yield return CreateColumn(
-                "LifeCycleDefinition", 47, tuple => tuple.LfCycDef.DisplayName
+                "LifeCycleDefinition", 47, info => info.LfCycDef.DisplayName
             );
 
             // FromState and ToState come from the row provider and are never looked up here.
             yield return CreateColumn(
-                "From State", 16, tuple => tuple.FromState.DisplayName
+                "From State", 16, info => info.FromState.DisplayName
             );
 
             yield return CreateColumn(
-                "To State", 16, tuple => tuple.ToState.DisplayName
+                "To State", 16, info => info.ToState.DisplayName
             );
 
             yield return CreateColumn(
-                "Revision Bump", 16, tuple => tuple.LfCycTrans.Bump
+                "Revision Bump", 16, info => info.LfCycTrans.Bump
             );
 
             yield return CreateColumn(
                 "Child state", 16,
-                tuple => tuple.LfCycTrans.CldState
+                info => info.LfCycTrans.CldState
             );
 
             yield return CreateColumn(
                 "Child obsolete state", 16,
-                tuple => tuple.LfCycTrans.CldObsState
+                info => info.LfCycTrans.CldObsState
             );
 
             yield return CreateColumn(
                 "Enforce Content state", 16,
-                tuple => tuple.LfCycTrans.CtntState
+                info => info.LfCycTrans.CtntState
             );
 
             yield return CreateColumn(
                 "Item File link state", 16,
-                tuple => tuple.LfCycTrans.ItemFileLnkState
+                info => info.LfCycTrans.ItemFileLnkState
             );
 
             yield return CreateColumn(
                 "Item File link uptodate", 16,
-                tuple => tuple.LfCycTrans.ItemFileLnkUptodate
+                info => info.LfCycTrans.ItemFileLnkUptodate
             );
 
             yield return CreateColumn(
                 "Sync Prop Options", 16,
-                tuple => tuple.LfCycTrans.SyncPropOption
+                info => info.LfCycTrans.SyncPropOption
             );
 
             yield return CreateColumn(
                 "Transition bases security", 16,
-                tuple => tuple.LfCycTrans.TransBasedSec
+                info => info.LfCycTrans.TransBasedSec
             );
 
             // The access list is flattened by RenderAces into one cell, the same way as on the
             // states sheet.
             yield return CreateColumn(
                 "Security", 16,
-                tuple => tuple.LfCycTrans.Security.RenderAces()
+                info => info.LfCycTrans.Security.RenderAces()
             );
 
             // Each job type is wrapped in single quotes and joined with commas. For example, A and
@@ -86,7 +86,7 @@ namespace MELDERIA.Vault.Config.Dump
             // throws when the cell is rendered.
             yield return CreateColumn(
                 "Custom JobTypes", 16,
-                tuple => string.Join(", ", tuple.LfCycTrans.CustomJobTypes.Select(j => "'" + j + "'"))
+                info => string.Join(", ", info.LfCycTrans.CustomJobTypes.Select(j => "'" + j + "'"))
             );
         }
 

@@ -18,7 +18,7 @@ namespace MELDERIA.Vault.Config.Dump.ExtensionMethods
 
             // Each pair is (parent group, member group); a parent with members A and B yields two
             // pairs.
-            Tuple<Group, Group>[] pairs = allGroupInfosArray.SelectMany(g => g.Groups.Select(u => new Tuple<Group, Group>(g.Group, u))).ToArray();
+            Tuple<Group, Group>[] pairs = allGroupInfosArray.SelectMany(g => g.Groups.Select(member => new Tuple<Group, Group>(g.Group, member))).ToArray();
 
             // Keyed by member id: if G1 and G2 both contain G3, G3 maps to [G1, G2].
             Dictionary<long, Group[]> groupMembershipDictionary = pairs

@@ -11,13 +11,13 @@ namespace MELDERIA.Vault.Config.Dump.ExtensionMethods
         /// </summary>
         public static ParsedUserInfo[] Parse(this UserInfo[] userinfos, GroupInfo[] groupInfos)
         {
-            var ugs = groupInfos
+            var userGroupPairs = groupInfos
                 .SelectMany(g => g.Users.Select(u => new {g = g.Group, u = u}))
                 .ToArray();
 
             // Users are keyed by Id, so a user listed under several groups gets every such group,
             // and repeats are kept.
-            var userGroupLookup = ugs
+            var userGroupLookup = userGroupPairs
                 .GroupBy(u => u.u.Id)
                 .ToDictionary(u => u.Key, g => g.Select(a => a.g).ToArray());
 
@@ -26,7 +26,7 @@ namespace MELDERIA.Vault.Config.Dump.ExtensionMethods
                 {
                     User = ui.User,
                     Roles = ui.Roles,
-                    Groups = userGroupLookup.TryGetValue(ui.User.Id, out var val) ? val : new Group[]{},
+                    Groups = userGroupLookup.TryGetValue(ui.User.Id, out var groups) ? groups : new Group[]{},
                     Vaults = ui.Vaults
                 })
                 .ToArray();
