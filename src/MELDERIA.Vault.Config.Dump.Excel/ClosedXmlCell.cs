@@ -17,14 +17,13 @@ internal class ClosedXmlCell : IExcelCell
 	public void Span(uint columns, uint rows)
 	{
 		int startColumn = _proxy.Address.ColumnNumber;
-		uint startRow = (uint)_proxy.Address.RowNumber;
+		int startRow = _proxy.Address.RowNumber;
 		// Row and column are both inclusive ends, hence the minus one.
-		string address = GetAddress((int)(startRow + (rows == 0 ? 0 : rows - 1)), startColumn + (columns == 0 ? 0 : (int)columns - 1));
-		string range = $"{_proxy.Address}:{address}";
-		_proxy.Worksheet.Range(range).Merge();
+		string address = GetAddress(startRow + (rows == 0 ? 0 : (int)rows - 1), startColumn + (columns == 0 ? 0 : (int)columns - 1));
+		_proxy.Worksheet.Range($"{_proxy.Address}:{address}").Merge();
 	}
 
-	private string GetAddress(int rows, int columns) => $"{XLHelper.GetColumnLetterFromNumber(columns)}{rows}";
+	private string GetAddress(int row, int column) => $"{XLHelper.GetColumnLetterFromNumber(column)}{row}";
 
 	public IExcelCell Center()
 		{

@@ -16,7 +16,7 @@ public class ExcelSheetSetup : IExcelSheetSetup
     /// Throws InvalidCastException when T is not a type the collection can be cast to.
     /// </summary>
     public T GetTableThemeColorCollection<T>() where T : class =>
-        (_tableThemeColorCollection as T) is not T result
+        _tableThemeColorCollection is not T result
             ? throw new InvalidCastException($"Failed to cast TableThemeColorCollection to '{typeof(T)}'")
             : result;
 }

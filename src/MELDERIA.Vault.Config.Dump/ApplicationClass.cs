@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using DryIoc;
 using log4net;
 using MELDERIA.IoC;
@@ -39,10 +38,6 @@ namespace MELDERIA.Vault.Config.Dump
 					.RegisterPostVaultLoginADMSModule()
 					.Resolve<IEnumerable<IModule>>()
 					.ForEach(m => m.RegisterTypes(containerExtension));
-
-				// Resolved after the modules have registered their types, so the collection
-				// reflects their registrations.
-				var modules = containerExtension.Resolve<IEnumerable<IModule>>().ToArray();
 
 				ExceptionParser = containerExtension.Resolve<IExceptionParser>();
 

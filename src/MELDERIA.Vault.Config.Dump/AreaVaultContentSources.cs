@@ -84,7 +84,7 @@ namespace MELDERIA.Vault.Config.Dump
 			// result counts as no mapping.
 			var maxEntries = _orderedContentSources.Max(
 				contentSource =>
-					(_getMonikerMappingDirection.Request(_entityClassId, entity, contentSource.Id))?.Length ?? 0);
+					_getMonikerMappingDirection.Request(_entityClassId, entity, contentSource.Id)?.Length ?? 0);
 			return new AreaDimensions((uint)(_orderedContentSources.Length * 2), (uint)maxEntries);
 		}
 	}

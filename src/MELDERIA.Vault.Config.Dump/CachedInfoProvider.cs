@@ -29,10 +29,9 @@ namespace MELDERIA.Vault.Config.Dump
 				return _value;
 			}
 
-			var value = Proxy.Get();
-			_value = value;
+			_value = Proxy.Get();
 			_hasBeenInvoked = true;
-			return value;
+			return _value;
 		}
 	}
 }

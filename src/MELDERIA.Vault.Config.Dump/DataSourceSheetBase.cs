@@ -38,13 +38,13 @@ namespace MELDERIA.Vault.Config.Dump
 
             var areaDimen = area.CreateHeader(_sheet, finishOrigin);
             // With a header height of 2, data starts at row 3.
-            finishOrigin = new Origin(1, finishOrigin.Y + areaDimen.Height);
+            finishOrigin = new Origin(origin.X, finishOrigin.Y + areaDimen.Height);
             
             uint rowCount = 0;
             foreach (var rowData in RowDataProvider.GetRows())
             {
                 var rowDimen = area.CreateByEntity(_sheet, finishOrigin, rowData);
-                finishOrigin = new Origin(1, finishOrigin.Y + rowDimen.Height);
+                finishOrigin = new Origin(origin.X, finishOrigin.Y + rowDimen.Height);
                 rowCount += rowDimen.Height;
             }
 

@@ -12,8 +12,7 @@ namespace MELDERIA.Vault.Config.Dump
 		{
 			var file = $"MELDERIA.Vault.Config.Dump_{DateTime.Now:yyyy.MM.dd_HH.mm.ss.f}.xlsx";
 			// The subfolder is only combined into the path here; it is not created.
-			var path = Path.Combine(Path.GetTempPath(), SubFolderPath, file);
-			return path;
+			return Path.Combine(Path.GetTempPath(), SubFolderPath, file);
 		}
 	}
 }

@@ -60,7 +60,7 @@ namespace MELDERIA.Vault.Config.Dump
                 return new SheetNull();
             // The worksheet is added only after the edition check passes, so unsupported editions
             // leave no empty tab.
-            var sheet = new LifeCycleStatesSheet(
+            return new LifeCycleStatesSheet(
                 workbook.AddWorkSheet(
                     sheetName: "LifeCycleDefinitionStates",
                     excelSheetSetup: SheetSetup
@@ -68,7 +68,6 @@ namespace MELDERIA.Vault.Config.Dump
                 rowDataProvider: RowDataProvider,
                 rowColumnProvider: RowColumnProvider
             );
-            return sheet;
         }
     }
 

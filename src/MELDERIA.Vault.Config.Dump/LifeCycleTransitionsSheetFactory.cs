@@ -199,7 +199,7 @@ namespace MELDERIA.Vault.Config.Dump
                 return new SheetNull();
             // The rows are not read here. The sheet receives the providers, and the query runs
             // only when the sheet enumerates them.
-            var sheet = new LifeCycleTransitionsSheet(
+            return new LifeCycleTransitionsSheet(
                 workbook.AddWorkSheet(
                     sheetName: "LifeCycleDefinitionTransitions",
                     excelSheetSetup: SheetSetup
@@ -207,7 +207,6 @@ namespace MELDERIA.Vault.Config.Dump
                 rowDataProvider: RowDataProvider,
                 rowColumnProvider: RowColumnProvider
             );
-            return sheet;
         }
     }
 
